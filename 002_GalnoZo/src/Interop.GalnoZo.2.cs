@@ -1,0 +1,96 @@
+namespace GalnoZo {
+	using System.Collections;
+	using System.Runtime.InteropServices;
+	
+	internal sealed partial class _DBriveVikEvents_EventProvider : _DBriveVikEvents_Event, System.IDisposable {
+		private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer
+			m_ConnectionPointContainer;
+		private System.Collections.ArrayList m_aEventSinkHelpers;
+		private System.Runtime.InteropServices.ComTypes.IConnectionPoint
+			m_ConnectionPoint;
+
+		private void Init() {
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
+			System.Guid eventsGuid = new System.Guid(new byte[]
+				{
+					0x02, 0x87, 0x8c, 0xa9, 
+					0xa9, 0xa2, 0xab, 0x4d, 
+					0xb4, 0x7f, 0xa4, 0x60, 
+					0x41, 0x66, 0xfe, 0xd3
+				});
+
+			m_ConnectionPointContainer.FindConnectionPoint(
+				ref eventsGuid, out tempConnectionPoint);
+			m_ConnectionPoint =
+				(System.Runtime.InteropServices.ComTypes.IConnectionPoint)
+				tempConnectionPoint;
+			m_aEventSinkHelpers = new System.Collections.ArrayList();
+		}
+
+		public void add_GetVideoPos(
+			_DBriveVikEvents_GetVideoPosEventHandler eventHandler) {
+			// Locking on this serializes add and remove against the shared list.
+			System.Threading.Monitor.Enter(this);
+			try {
+				// The connection point is looked up on the first add, or on the first add after
+				// the last removal.
+				if (m_ConnectionPoint == null) {
+					Init();
+				}
+				_DBriveVikEvents_SinkHelper eventSinkHelper = 
+					new _DBriveVikEvents_SinkHelper();
+				int cookie = 0;
+				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
+				// The cookie from Advise is kept so remove can Unadvise this exact sink.
+				eventSinkHelper.m_dwCookie = cookie;
+				eventSinkHelper.m_GetVideoPosDelegate = eventHandler;
+				m_aEventSinkHelpers.Add(eventSinkHelper);
+			} finally {
+				System.Threading.Monitor.Exit(this);
+			}
+		}
+
+		public void remove_GetVideoPos(
+			_DBriveVikEvents_GetVideoPosEventHandler eventHandler) {
+			System.Threading.Monitor.Enter(this);
+			try {
+				if (m_aEventSinkHelpers != null) {
+					int numEventSinkHelpers = m_aEventSinkHelpers.Count;
+					for (int index = 0; index < numEventSinkHelpers; index++) {
+						_DBriveVikEvents_SinkHelper eventSinkHelper = 
+							(_DBriveVikEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (eventSinkHelper.m_GetVideoPosDelegate != null &&
+							(eventSinkHelper.m_GetVideoPosDelegate.Equals(eventHandler) == true)) {
+							m_aEventSinkHelpers.RemoveAt(index);
+							m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+							// The count was read before RemoveAt, so 1 means the list is now
+							// empty; the connection point is released and both fields nulled so
+							// the next add runs Init again.
+							if (numEventSinkHelpers == 1) {
+								Marshal.ReleaseComObject(m_ConnectionPoint);
+								m_ConnectionPoint = null;
+								m_aEventSinkHelpers = null;
+							}
+							// Only the first matching sink is removed, so a handler added twice
+							// needs two removes.
+							break;
+						}
+					}
+				}
+			} finally {
+				System.Threading.Monitor.Exit(this);
+			}
+		}
+
+		public _DBriveVikEvents_EventProvider(object container) {
+			m_ConnectionPointContainer = 
+				(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)
+				container;
+		}
+
+		public void Dispose() {
+			this.Finalize();
+			System.GC.SuppressFinalize(this);
+		}
+	}
+}
