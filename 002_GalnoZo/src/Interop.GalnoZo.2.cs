@@ -82,10 +82,34 @@ namespace GalnoZo {
 			}
 		}
 
+		event _DBriveVikEvents_GetVideoPosEventHandler _DBriveVikEvents_Event.GetVideoPos {
+			add {
+				add_GetVideoPos(value);
+			}
+			remove {
+				remove_GetVideoPos(value);
+			}
+		}
+
 		public _DBriveVikEvents_EventProvider(object container) {
 			m_ConnectionPointContainer = 
 				(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)
 				container;
+		}
+
+		public void Finalize() {
+			System.Threading.Monitor.Enter(this);
+			try {
+				if (m_ConnectionPoint != null) {
+					foreach (_DBriveVikEvents_SinkHelper eventSinkHelper in m_aEventSinkHelpers) {
+						m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+				}
+			} catch (System.Exception) {
+			} finally {
+				System.Threading.Monitor.Exit(this);
+			}
 		}
 
 		public void Dispose() {

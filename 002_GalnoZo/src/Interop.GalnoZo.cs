@@ -64,7 +64,7 @@ namespace GalnoZo
     }
 
     // Event interface _DBriveVikEvents_Event
-    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(_DBriveVikEvents), typeof(_DBriveVikEvents_SinkHelper))]
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(_DBriveVikEvents), typeof(_DBriveVikEvents_EventProvider))]
     public interface _DBriveVikEvents_Event
     {
         /// <summary>
