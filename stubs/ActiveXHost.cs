@@ -1,5 +1,6 @@
-// Stands in for the part that AxHost plays on Windows and Mono's does not: putting the created ActiveX
-// object into an AxBriveVik and connecting its event sink.
+// Stands in for the part that AxHost and the COM runtime play on Windows and Mono does not: putting the
+// created ActiveX object into an AxBriveVik and connecting its event sink, and creating the event provider
+// named by the ComEventInterfaceAttribute on _DBriveVikEvents_Event.
 namespace Stubs
 {
   public static class ActiveXHost
@@ -20,6 +21,15 @@ namespace Stubs
       ocx.FindConnectionPoint(ref events, out connectionPoint);
       int cookie;
       connectionPoint.Advise(new AxGalnoZo.AxBriveVikEventMulticaster(control), out cookie);
+    }
+
+    /// <summary>
+    /// What the COM runtime does for GetVideoPos subscribed on the COM object itself.
+    /// </summary>
+    public static GalnoZo._DBriveVikEvents_Event CreateEventProvider(BriveVikStandIn ocx)
+    {
+      System.Runtime.InteropServices.ComEventInterfaceAttribute attribute = (System.Runtime.InteropServices.ComEventInterfaceAttribute)System.Attribute.GetCustomAttribute(typeof(GalnoZo._DBriveVikEvents_Event), typeof(System.Runtime.InteropServices.ComEventInterfaceAttribute));
+      return (GalnoZo._DBriveVikEvents_Event)System.Activator.CreateInstance(attribute.EventProvider, Members, null, new object[] { ocx }, null);
     }
   }
 }
