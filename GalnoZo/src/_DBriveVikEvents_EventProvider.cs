@@ -10,20 +10,10 @@ namespace GalnoZo {
 			m_ConnectionPoint;
 
 		private void Init() {
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
-			System.Guid eventsGuid = new System.Guid(new byte[]
-				{
-					0x02, 0x87, 0x8c, 0xa9, 
-					0xa9, 0xa2, 0xab, 0x4d, 
-					0xb4, 0x7f, 0xa4, 0x60, 
-					0x41, 0x66, 0xfe, 0xd3
-				});
+			System.Guid eventsGuid = typeof(_DBriveVikEvents).GUID;
 
 			m_ConnectionPointContainer.FindConnectionPoint(
-				ref eventsGuid, out tempConnectionPoint);
-			m_ConnectionPoint =
-				(System.Runtime.InteropServices.ComTypes.IConnectionPoint)
-				tempConnectionPoint;
+				ref eventsGuid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -39,10 +29,8 @@ namespace GalnoZo {
 				}
 				_DBriveVikEvents_SinkHelper eventSinkHelper = 
 					new _DBriveVikEvents_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
 				// The cookie from Advise is kept so remove can Unadvise this exact sink.
-				eventSinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
 				eventSinkHelper.m_GetVideoPosDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(eventSinkHelper);
 			} finally {
@@ -60,7 +48,7 @@ namespace GalnoZo {
 						_DBriveVikEvents_SinkHelper eventSinkHelper = 
 							(_DBriveVikEvents_SinkHelper)m_aEventSinkHelpers[index];
 						if (eventSinkHelper.m_GetVideoPosDelegate != null &&
-							(eventSinkHelper.m_GetVideoPosDelegate.Equals(eventHandler) == true)) {
+							eventSinkHelper.m_GetVideoPosDelegate.Equals(eventHandler)) {
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
 							// The count was read before RemoveAt, so 1 means the list is now
