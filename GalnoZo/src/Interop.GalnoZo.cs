@@ -43,12 +43,11 @@ namespace GalnoZo
         /// Called by the control through IDispatch with the playback position; with no delegate
         /// attached the callback is dropped silently.
         /// </summary>
-        public void GetVideoPos(uint a)
+        public void GetVideoPos(uint nPos)
         {
-            if ((this.m_GetVideoPosDelegate != null))
+            if (this.m_GetVideoPosDelegate != null)
             {
-                this.m_GetVideoPosDelegate(a);
-                return;
+                this.m_GetVideoPosDelegate(nPos);
             }
         }
 
