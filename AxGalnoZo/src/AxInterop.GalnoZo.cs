@@ -70,24 +70,21 @@ namespace AxGalnoZo
     {
       if (this.ocx == null)
       throw new System.Windows.Forms.AxHost.InvalidActiveXStateException(nameof(GetCurrAudioValue), System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-      short retVal = ocx.GetCurrAudioValue();
-      return retVal;
+      return ocx.GetCurrAudioValue();
     }
 
     public virtual int GetTotalSecond()
     {
       if (this.ocx == null)
       throw new System.Windows.Forms.AxHost.InvalidActiveXStateException(nameof(GetTotalSecond), System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-      int retVal = ocx.GetTotalSecond();
-      return retVal;
+      return ocx.GetTotalSecond();
     }
 
     public virtual string GetVideoDocFilePath()
     {
       if (this.ocx == null)
       throw new System.Windows.Forms.AxHost.InvalidActiveXStateException(nameof(GetVideoDocFilePath), System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-      string retVal = ocx.GetVideoDocFilePath();
-      return retVal;
+      return ocx.GetVideoDocFilePath();
     }
 
     public virtual void FullScreen()
